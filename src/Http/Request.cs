@@ -47,20 +47,22 @@ namespace Correios.Net.Http
             // others become question marks.
             byte[] postBytes = Encoding.ASCII.GetBytes( DataToSend );
 
-            // The request stream is not closed before GetResponse, so the body's end is never
-            // signalled explicitly.
-            Stream requestStream = request.GetRequestStream();
-
-            requestStream.Write( postBytes, 0, postBytes.Length );
-
-            WebResponse webResponse = request.GetResponse();
-            Stream stream = webResponse.GetResponseStream();
+            // The request stream is closed before GetResponse, so the body's end is signalled.
+            using ( Stream requestStream = request.GetRequestStream() )
+            {
+                requestStream.Write( postBytes, 0, postBytes.Length );
+            }
 
             // The page is decoded as ISO-8859-1 so accented Portuguese letters in names read
             // correctly.
-            string resultText = new StreamReader( stream, Encoding.GetEncoding( "ISO-8859-1" ) ).ReadToEnd();
+            using ( WebResponse webResponse = request.GetResponse() )
+            using ( Stream stream = webResponse.GetResponseStream() )
+            using ( StreamReader reader = new StreamReader( stream, Encoding.GetEncoding( "ISO-8859-1" ) ) )
+            {
+                string resultText = reader.ReadToEnd();
 
-            return new Response( resultText );
+                return new Response( resultText );
+            }
         }
     }
 }

@@ -60,9 +60,9 @@ namespace Correios.Net.Http
             address.State = Regex.Match( GetValueByTag( "Localidade" ), @"([A-Z]{2})$" ).Groups[1].Value;
             address.Cep = GetValueByTag( "CEP" );
 
-            // An empty street means the code covers a whole city, so it is flagged as a single
-            // code.
-            if ( address.Street == String.Empty )
+            // An empty street on a page that found the code means the code covers a whole city,
+            // so it is flagged as a single code; a not-found page has no CEP and stays unflagged.
+            if ( address.Street == String.Empty && address.Cep != String.Empty )
                 address.CepUnico = true;
 
             return address;

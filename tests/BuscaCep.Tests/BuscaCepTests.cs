@@ -61,6 +61,7 @@ namespace Correios.Net.Tests
 
             Assert.Equal( new[] { "", "", "", "", "" },
                 new[] { address.Cep, address.Street, address.District, address.City, address.State } );
+            Assert.False( address.CepUnico );
         }
     }
 }
