@@ -28,14 +28,14 @@ namespace Correios.Net.Http
         {
             try
             {
-                string mycash = Text;
-                mycash = mycash.Replace( "\r", "" ).Replace( "\n", "" );
+                string html = Text;
+                html = html.Replace( "\r", "" ).Replace( "\n", "" );
                 // Line breaks are removed first so a label and its value span match even when
                 // split across lines.
-                mycash = mycash.Substring( mycash.IndexOf( "<span class=\"resposta\">" + tag ) );
+                html = html.Substring( html.IndexOf( "<span class=\"resposta\">" + tag ) );
                 // Skips past the value span's opening tag, which is exactly 31 characters long.
-                mycash = mycash.Substring( mycash.IndexOf( "<span class=\"respostadestaque\">" ) + 31 );
-                string result = mycash.Substring( 0, mycash.IndexOf( "</span>" ) );
+                html = html.Substring( html.IndexOf( "<span class=\"respostadestaque\">" ) + 31 );
+                string result = html.Substring( 0, html.IndexOf( "</span>" ) );
 
                 return result.Trim();
             }
